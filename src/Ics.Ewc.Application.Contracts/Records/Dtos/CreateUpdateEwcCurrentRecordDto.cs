@@ -1,0 +1,22 @@
+using System;
+
+namespace Zalvotia.Ics.Ewc.Records.Dtos
+{
+    [Serializable]
+    public class CreateUpdateEwcCurrentRecordDto
+    {
+        public string DeviceNo { get; set; }
+        public DateTime ClientTime { get; set; }
+        public double Pm25 { get; set; }
+        public double Pm10 { get; set; }
+        public double Noise { get; set; }
+        public double Temperature { get; set; }
+        public double Humidity { get; set; }
+        public int WindLevel { get; set; }
+        public double WindSpeed { get; set; }
+        public int WindDirection { get; set; }
+        public int WindAngle { get; set; }
+        public double Tsp { get; set; }
+        public double Pressure { get; set; }
+    }
+}

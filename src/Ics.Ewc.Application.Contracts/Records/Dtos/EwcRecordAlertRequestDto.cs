@@ -1,0 +1,15 @@
+using System;
+
+
+namespace Zalvotia.Ics.Ewc.Records.Dtos
+{
+    public class EwcRecordAlertRequestDto : IEwcRecordAlertRequestDto
+    {
+        public DateTime? BeginDate { get; set; }
+        public DateTime? EndDate { get; set; }
+        public DateTime? StartTime { get; set; }
+        public DateTime? EndTime { get; set; }
+        public bool? IsClosed { get; set; }
+        public string DeviceNo { get; set; }
+    }
+}
