@@ -1,0 +1,6 @@
+namespace Zalvotia.Ics.Ewc.Localization
+{
+    public class EwcResource
+    {
+    }
+}
