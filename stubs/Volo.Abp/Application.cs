@@ -1,11 +1,16 @@
 // Stand-in for ABP's application layer (Volo.Abp.Ddd.Application[.Contracts]), which no registry here serves: only the members this project calls.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Linq.Dynamic.Core;
 using System.Threading.Tasks;
+using Mapster;
 using Microsoft.Extensions.DependencyInjection;
 using Volo.Abp.Application.Dtos;
 using Volo.Abp.Authorization;
 using Volo.Abp.Authorization.Permissions;
+using Volo.Abp.Domain.Entities;
+using Volo.Abp.Domain.Repositories;
 using Volo.Abp.MultiTenancy;
 
 namespace Volo.Abp.Application.Dtos
@@ -59,6 +64,73 @@ namespace Volo.Abp.Application.Services
             {
                 throw new AbpAuthorizationException(policyName + " is not granted");
             }
+        }
+    }
+
+    /// <summary>
+    /// Get, paged and sorted list, create, update and delete over the repository, each first checked against its policy name.
+    /// </summary>
+    public abstract class CrudAppService<TEntity, TEntityDto, TKey, TGetListInput, TCreateInput, TUpdateInput>
+        : ApplicationService, ICrudAppService<TEntityDto, TKey, TGetListInput, TCreateInput, TUpdateInput>
+        where TEntity : AggregateRoot<TKey>
+        where TGetListInput : PagedAndSortedResultRequestDto
+    {
+        protected IRepository<TEntity, TKey> Repository { get; }
+        protected string GetPolicyName { get; set; }
+        protected string GetListPolicyName { get; set; }
+        protected string CreatePolicyName { get; set; }
+        protected string UpdatePolicyName { get; set; }
+        protected string DeletePolicyName { get; set; }
+
+        protected CrudAppService(IRepository<TEntity, TKey> repository)
+        {
+            Repository = repository;
+        }
+
+        public virtual async Task<TEntityDto> GetAsync(TKey id)
+        {
+            await CheckPolicyAsync(GetPolicyName);
+            return await MapToGetOutputDtoAsync(await Repository.GetAsync(id));
+        }
+
+        public virtual async Task<PagedResultDto<TEntityDto>> GetListAsync(TGetListInput input)
+        {
+            await CheckPolicyAsync(GetListPolicyName);
+            var query = await Repository.GetQueryableAsync();
+            if (!string.IsNullOrWhiteSpace(input.Sorting))
+            {
+                query = query.OrderBy(input.Sorting);
+            }
+            var entities = query.Skip(input.SkipCount).Take(input.MaxResultCount).ToList();
+            return new PagedResultDto<TEntityDto> { TotalCount = query.Count(), Items = await MapToGetListOutputDtosAsync(entities) };
+        }
+
+        public virtual async Task<TEntityDto> CreateAsync(TCreateInput input)
+        {
+            await CheckPolicyAsync(CreatePolicyName);
+            return await MapToGetOutputDtoAsync(await Repository.InsertAsync(input.Adapt<TEntity>()));
+        }
+
+        public virtual async Task<TEntityDto> UpdateAsync(TKey id, TUpdateInput input)
+        {
+            await CheckPolicyAsync(UpdatePolicyName);
+            return await MapToGetOutputDtoAsync(input.Adapt(await Repository.GetAsync(id)));
+        }
+
+        public virtual async Task DeleteAsync(TKey id)
+        {
+            await CheckPolicyAsync(DeletePolicyName);
+            await Repository.DeleteAsync(id);
+        }
+
+        protected virtual Task<TEntityDto> MapToGetOutputDtoAsync(TEntity entity)
+        {
+            return Task.FromResult(entity.Adapt<TEntityDto>());
+        }
+
+        protected virtual Task<List<TEntityDto>> MapToGetListOutputDtosAsync(List<TEntity> entities)
+        {
+            return Task.FromResult(entities.Adapt<List<TEntityDto>>());
         }
     }
 }

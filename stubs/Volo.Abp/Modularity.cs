@@ -1,4 +1,4 @@
-// Stand-in for ABP's module system (Volo.Abp.Core), which no registry here serves: only the members this project calls.
+// Stand-in for ABP's module system and its service registration (Volo.Abp.Core), which no registry here serves: only the members this project calls.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -6,6 +6,7 @@ using System.Reflection;
 using Microsoft.Extensions.DependencyInjection;
 using Volo.Abp.Application.Services;
 using Volo.Abp.Authorization.Permissions;
+using Volo.Abp.Domain.Repositories;
 using Volo.Abp.Features;
 using Volo.Abp.Modularity;
 using Volo.Abp.MultiTenancy;
@@ -76,6 +77,7 @@ namespace Volo.Abp
                 }
             }
             services.AddSingleton<ICurrentTenant, CurrentTenant>();
+            services.AddSingleton(typeof(IRepository<,>), typeof(MemoryRepository<,>));
             services.AddSingleton<FeatureDefinitionManager>();
             services.AddSingleton<FeatureChecker>();
             services.AddSingleton<IFeatureChecker>(sp => sp.GetRequiredService<FeatureChecker>());

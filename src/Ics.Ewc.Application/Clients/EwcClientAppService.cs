@@ -1,0 +1,63 @@
+using Zalvotia.Ics.Ewc.Clients.Dtos;
+using Zalvotia.Ics.Ewc.Permissions;
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Volo.Abp.Application.Dtos;
+using Volo.Abp.Application.Services;
+using Volo.Abp.Domain.Repositories;
+
+namespace Zalvotia.Ics.Ewc.Clients
+{
+    public class EwcClientAppService : CrudAppService<EwcClient, EwcClientDto, Guid, PagedAndSortedResultRequestDto, CreateUpdateEwcClientDto, CreateUpdateEwcClientDto>, IEwcClientAppService
+    {
+        private readonly IRepository<EwcClientAlert, Guid> _alertRepository;
+
+        public EwcClientAppService(IRepository<EwcClient, Guid> repository, IRepository<EwcClientAlert, Guid> alertRepository) : base(repository)
+        {
+            _alertRepository = alertRepository;
+            GetPolicyName = EwcPermissions.EwcClient.Default;
+            GetListPolicyName = EwcPermissions.EwcClient.Default;
+            CreatePolicyName = EwcPermissions.EwcClient.Create;
+            UpdatePolicyName = EwcPermissions.EwcClient.Update;
+            DeletePolicyName = EwcPermissions.EwcClient.Delete;
+        }
+
+        public async Task<List<EwcClientDto>> GetAllListAsync()
+        {
+            return await MapToGetListOutputDtosAsync(await Repository.GetListAsync());
+        }
+
+        public async Task<List<EwcClientDto>> GetAllListAsync(Guid? tenantId)
+        {
+            using (CurrentTenant.Change(tenantId))
+            {
+                return await GetAllListAsync();
+            }
+        }
+
+        public Task PenWuSettingAsync(Guid id, int time)
+        {
+            throw new NotSupportedException();
+        }
+
+        protected override async Task<EwcClientDto> MapToGetOutputDtoAsync(EwcClient entity)
+        {
+            return (await MapToGetListOutputDtosAsync(new List<EwcClient> { entity }))[0];
+        }
+
+        /// <summary>
+        /// 带上告警配置名称
+        /// </summary>
+        protected override async Task<List<EwcClientDto>> MapToGetListOutputDtosAsync(List<EwcClient> entities)
+        {
+            var alerts = await _alertRepository.GetListAsync();
+            var dtos = await base.MapToGetListOutputDtosAsync(entities);
+            foreach (var dto in dtos)
+            {
+                dto.AlertName = alerts.Find(a => a.Id == dto.AlertId)?.Name;
+            }
+            return dtos;
+        }
+    }
+}
