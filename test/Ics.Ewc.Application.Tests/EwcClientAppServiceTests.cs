@@ -19,11 +19,13 @@ namespace Zalvotia.Ics.Ewc;
 
 public class EwcClientAppServiceTests
 {
-    private readonly AbpApplication _application = AbpApplicationFactory.Create<EwcApplicationModule>();
+    private readonly PenlinDeviceStub _penlinDevice = new();
+    private readonly AbpApplication _application;
     private readonly Guid _tenantId = Guid.NewGuid();
 
     public EwcClientAppServiceTests()
     {
+        _application = AbpApplicationFactory.Create<EwcApplicationModule>(s => s.AddSingleton<IPenlinDevice>(_penlinDevice));
         Get<FeatureChecker>().SetForTenant(_tenantId, EwcFeatures.EnableModule, "True");
         Get<PermissionChecker>().Grant(_tenantId, EwcPermissions.GetAll());
     }
@@ -92,6 +94,21 @@ public class EwcClientAppServiceTests
             await Assert.ThrowsAsync<AbpAuthorizationException>(() => clients.CreateAsync(new CreateUpdateEwcClientDto { Name = "West" }));
             Assert.Equal(otherClientId, Assert.Single(await clients.GetAllListAsync(_tenantId)).Id);
             Assert.Empty(await clients.GetAllListAsync());
+        }
+    }
+
+    [Fact]
+    public async Task PenWu_sends_the_spray_command_only_while_its_feature_is_on()
+    {
+        var clients = Get<IEwcClientAppService>();
+        using (Get<ICurrentTenant>().Change(_tenantId))
+        {
+            var client = await clients.CreateAsync(new CreateUpdateEwcClientDto { Name = "North", PenlinDeviceNo = "PL-1" });
+            await Assert.ThrowsAsync<AbpAuthorizationException>(() => clients.PenWuSettingAsync(client.Id, 30));
+
+            Get<FeatureChecker>().SetForTenant(_tenantId, EwcFeatures.EnablePenWuSetting, "True");
+            await clients.PenWuSettingAsync(client.Id, 30);
+            Assert.Equal(("PL-1", 30), Assert.Single(_penlinDevice.Commands));
         }
     }
 }

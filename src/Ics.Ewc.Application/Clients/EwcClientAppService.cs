@@ -12,10 +12,12 @@ namespace Zalvotia.Ics.Ewc.Clients
     public class EwcClientAppService : CrudAppService<EwcClient, EwcClientDto, Guid, PagedAndSortedResultRequestDto, CreateUpdateEwcClientDto, CreateUpdateEwcClientDto>, IEwcClientAppService
     {
         private readonly IRepository<EwcClientAlert, Guid> _alertRepository;
+        private readonly IPenlinDevice _penlinDevice;
 
-        public EwcClientAppService(IRepository<EwcClient, Guid> repository, IRepository<EwcClientAlert, Guid> alertRepository) : base(repository)
+        public EwcClientAppService(IRepository<EwcClient, Guid> repository, IRepository<EwcClientAlert, Guid> alertRepository, IPenlinDevice penlinDevice) : base(repository)
         {
             _alertRepository = alertRepository;
+            _penlinDevice = penlinDevice;
             GetPolicyName = EwcPermissions.EwcClient.Default;
             GetListPolicyName = EwcPermissions.EwcClient.Default;
             CreatePolicyName = EwcPermissions.EwcClient.Create;
@@ -36,9 +38,11 @@ namespace Zalvotia.Ics.Ewc.Clients
             }
         }
 
-        public Task PenWuSettingAsync(Guid id, int time)
+        public async Task PenWuSettingAsync(Guid id, int time)
         {
-            throw new NotSupportedException();
+            await CheckPolicyAsync(EwcPermissions.PenWuSetting.Default);
+            var client = await Repository.GetAsync(id);
+            await _penlinDevice.SprayAsync(client.PenlinDeviceNo, time);
         }
 
         protected override async Task<EwcClientDto> MapToGetOutputDtoAsync(EwcClient entity)
