@@ -92,9 +92,12 @@ public class EwcClientAppServiceTests
         {
             Assert.Empty((await clients.GetListAsync(new PagedAndSortedResultRequestDto())).Items);
             await Assert.ThrowsAsync<AbpAuthorizationException>(() => clients.CreateAsync(new CreateUpdateEwcClientDto { Name = "West" }));
-            Assert.Equal(otherClientId, Assert.Single(await clients.GetAllListAsync(_tenantId)).Id);
+            await Assert.ThrowsAsync<AbpAuthorizationException>(() => clients.GetAllListAsync(_tenantId));
+            await Assert.ThrowsAsync<AbpAuthorizationException>(() => Get<IEwcClientAlertAppService>().GetAllListAsync());
             Assert.Empty(await clients.GetAllListAsync());
         }
+        await Assert.ThrowsAsync<AbpAuthorizationException>(() => clients.GetAllListAsync());
+        Assert.Equal(otherClientId, Assert.Single(await clients.GetAllListAsync(_tenantId)).Id);
     }
 
     [Fact]

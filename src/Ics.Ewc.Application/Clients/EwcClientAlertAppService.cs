@@ -22,6 +22,7 @@ namespace Zalvotia.Ics.Ewc.Clients
 
         public async Task<List<EwcClientAlertDto>> GetAllListAsync()
         {
+            await CheckPolicyAsync(GetListPolicyName);
             return await MapToGetListOutputDtosAsync(await Repository.GetListAsync());
         }
     }

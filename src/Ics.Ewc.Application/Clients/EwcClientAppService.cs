@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Volo.Abp.Application.Dtos;
 using Volo.Abp.Application.Services;
+using Volo.Abp.Authorization;
 using Volo.Abp.Domain.Repositories;
 
 namespace Zalvotia.Ics.Ewc.Clients
@@ -27,11 +28,16 @@ namespace Zalvotia.Ics.Ewc.Clients
 
         public async Task<List<EwcClientDto>> GetAllListAsync()
         {
+            await CheckPolicyAsync(GetListPolicyName);
             return await MapToGetListOutputDtosAsync(await Repository.GetListAsync());
         }
 
         public async Task<List<EwcClientDto>> GetAllListAsync(Guid? tenantId)
         {
+            if (CurrentTenant.Id != null && CurrentTenant.Id != tenantId)
+            {
+                throw new AbpAuthorizationException("Another tenant's clients are not granted");
+            }
             using (CurrentTenant.Change(tenantId))
             {
                 return await GetAllListAsync();
